@@ -1,0 +1,50 @@
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using Common.Tools;
+
+namespace Monetization.Payments.DefaultPaymentUriProviders
+{
+    public class ProductUpdaterDirectContextualCommerceUriProvider : IUriProvider
+    {
+        private readonly Uri _baseUri;
+        private readonly bool _isTestMode;
+
+        public ProductUpdaterDirectContextualCommerceUriProvider(IEnvironmentProvider environmentProvider)
+        {
+            // Any environment other than Production, not just one named test environment, switches
+            // to the staging site over plain HTTP.
+            this._isTestMode = environmentProvider.GetEnvironment() != EEnvironment.Production;
+            this._baseUri = _isTestMode ? 
+                new Uri("http://staging-direct.payments.example") : 
+                new Uri("https://direct.payments.example");
+        }
+
+        public Uri ProvideUri(PaymentQueryParametersModel queryParameters)
+        {
+            var contextualCommerceUri = this.ProvideContextualCommerceUri(queryParameters);
+            return contextualCommerceUri;
+        }
+
+        private Uri ProvideContextualCommerceUri(PaymentQueryParametersModel queryParameters)
+        {
+            // Keys are fixed; null values pass through as given to the form encoder.
+            var dictionary = new Dictionary<string, string>()
+            {
+                { "country", queryParameters.Country },
+                { "price", queryParameters.Price },
+                { "productName", queryParameters.ProductName },
+                { "referrer", queryParameters.Referrer },
+            };
+            var path = "/ContextualCommerce";
+            // The path replaces any path on the base address, and the query is form-encoded, so
+            // spaces become "+".
+            var uri = new UriBuilder(this._baseUri)
+            {
+                Path = path,
+                Query = new FormUrlEncodedContent(dictionary).ReadAsStringAsync().Result
+            }.Uri;
+            return uri;
+        }
+    }
+}
