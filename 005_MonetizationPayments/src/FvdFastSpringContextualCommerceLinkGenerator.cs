@@ -25,7 +25,7 @@ namespace Monetization.Payments
 
         public string GenerateLinkFor(IPaymentInfo paymentInfo)
         {
-            var contextualProvider = new DirectContextualCommerceUriProvider(_environmentProvider);
+            var contextualProvider = new DirectContextualCommercePreselectedCrossSellItemsUriProvider(_environmentProvider);
             var contextualPayment = new DirectContextualCommercePayment(_webPaymentAnalyticsSender, paymentInfo.Offer.Price, contextualProvider, GetProductId(paymentInfo.Offer.Product), _country);
             contextualPayment.SetPaymentSessionGuid(paymentInfo.PaymentSessionId);
 

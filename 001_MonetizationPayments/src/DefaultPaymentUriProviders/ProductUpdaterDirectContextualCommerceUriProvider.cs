@@ -12,9 +12,9 @@ namespace Monetization.Payments.DefaultPaymentUriProviders
 
         public ProductUpdaterDirectContextualCommerceUriProvider(IEnvironmentProvider environmentProvider)
         {
-            // Any environment other than Production, not just one named test environment, switches
+            // Any environment other than Public, not just one named test environment, switches
             // to the staging site over plain HTTP.
-            this._isTestMode = environmentProvider.GetEnvironment() != EEnvironment.Production;
+            this._isTestMode = environmentProvider.GetEnvironment() != ApplicationEnvironment.Public;
             this._baseUri = _isTestMode ? 
                 new Uri("http://staging-direct.payments.example") : 
                 new Uri("https://direct.payments.example");

@@ -1,0 +1,11 @@
+namespace Monetization.Payments.PriceProvidersInterfaces
+{
+	public interface ISubscriptionPricesProvider
+	{
+		double GetShortPeriodPrice();
+
+		double GetLongPeriodPrice();
+
+		double GetUnlimitedPeriodPrice();
+	}
+}

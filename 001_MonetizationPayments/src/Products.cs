@@ -1,0 +1,62 @@
+namespace Monetization.Payments
+{
+    /// <summary>
+    /// The products that offers sell. None marks an unset product, which every link generator
+    /// rejects.
+    /// </summary>
+    public enum Products
+    {
+        None,
+        FacUnlimited,
+        FacYear,
+        PremiumPackSale,
+        PremiumPackSaleOld,
+        PremiumPackSale2013,
+        PremiumUnlimited,
+        PremiumYear,
+        PremiumConversionUnlimited,
+        PremiumConversionYear,
+        FvdPremiumPackUnlimited,
+        FvdPremiumPack,
+        FvdPremiumPack2013,
+        RemoveBrandingMonthly,
+        PremiumMonthly,
+        PremiumAdvancedMonthly,
+        PremiumAdvancedAnnual,
+        FvdPremiumPackSub6Month,
+        FvdPremiumPackSubAnnual,
+        FvdPremiumPackInfinite,
+        FvdPremiumPackSubMonths6WithDiscount,
+        FvdPremiumPackSubAnnualWithDiscount,
+        FvdGoldPackSub6Month,
+        FvdGoldPackSubAnnual,
+        FvdGoldPackInfinite,
+        FvdGoldPackSubMonths6WithDiscount,
+        FvdGoldPackSubAnnualWithDiscount,
+        FvdMegaPackSubMonths6,
+        FvdMegaPackSubAnnual,
+        FvdMegaPackInfinite,
+        FvdMp3PackSub6Month,
+        FvdMp3PackSubAnnual,
+        FvdMp3PackInfinite,
+        FvdMp3PackSubMonths6WithDiscount,
+        FvdMp3PackSubAnnualWithDiscount,
+        FvdSubtitlesPackSub6Month,
+        FvdSubtitlesPackSubAnnual,
+        FvdSubtitlesPackInfinite,
+        FvdSubtitlesPackSubMonths6WithDiscount,
+        FvdSubtitlesPackSubAnnualWithDiscount,
+        FvdSuperSpeedPackSub6Month,
+        FvdSuperSpeedPackSubAnnual,
+        FvdSuperSpeedPackInfinite,
+        FvdSuperSpeedPackSubMonths6WithDiscount,
+        FvdSuperSpeedPackSubAnnualWithDiscount,
+        FvdBrandingPackSub6Month,
+        FvdBrandingPackSubAnnual,
+        FvdRemoveBrandingPackUnlimited,
+        FvdBrandingPackSubMonths6WithDiscount,
+        FvdBrandingPackSubAnnualWithDiscount,
+        FvdPremiumThroughExit,
+        FvdPremiumPackSuperSale
+    }
+}

@@ -1,0 +1,26 @@
+using System.Collections.Generic;
+
+namespace SplitTesting.Tests
+{
+    public class NewMegaPackOfferSplitTest : ISplitTest
+    {
+        public class Groups
+        {
+            public static SplitTestGroup Enabled = new SplitTestGroup("Enabled");
+            public static SplitTestGroup Disabled = new SplitTestGroup("Disabled");
+        }
+
+        public SplitTestGroup CurrentGroup { get; private set; }
+
+        public void Init(SplitTestGroup currentGroup)
+        {
+            CurrentGroup = currentGroup;
+        }
+
+        public string Identifier { get; } = "NewMegaPackOffer";
+        public string StorageKey { get; } = "newMegaPackOffer";
+        public string PaymentParametersIdentifier { get; } = "NewMegaPackOffer";
+
+        public IEnumerable<SplitTestGroup> TestGroups { get; } = new SplitTestGroup[] { Groups.Enabled, Groups.Disabled };
+    }
+}

@@ -1,0 +1,7 @@
+namespace Toggling
+{
+    public interface IConfigToggle
+    {
+        bool IsEnabled { get; }
+    }
+}
