@@ -45,7 +45,8 @@ namespace Example
 
             var packOffersFactory = new PackOffersFactory(currencyProvider);
             var fvdPackOffersFactory = new FvdPackOffersFactory(currencyProvider);
-            PrintOffers("Web pack", packOffersFactory.GetWebPackOffers(prices));
+            var webPackOffers = packOffersFactory.GetWebPackOffers(prices).ToArray();
+            PrintOffers("Web pack", webPackOffers);
             PrintOffers("Gold pack", packOffersFactory.GetGoldPackOffers(prices));
             PrintOffers("Mega pack", packOffersFactory.GetMegaPackOffers(prices));
             PrintOffers("Mp3 pack", packOffersFactory.GetMp3PackOffers(prices));
@@ -63,7 +64,7 @@ namespace Example
             Console.WriteLine("  " + new FacFastSpringLinkGenerator().GenerateLinkFor(new ExamplePaymentInfo(facYear)));
             Console.WriteLine("  " + new FacFastspringWithPaypalLinkGenerator().GenerateLinkFor(new ExamplePaymentInfo(facUnlimited)));
             var fvcLinkGenerator = new FvcFastSpringLinkGenerator("US", analyticsSender, new ProductUpdaterDirectContextualCommerceUriProvider(environmentProvider));
-            Console.WriteLine("  " + fvcLinkGenerator.GenerateLinkFor(new ExamplePaymentInfo(packOffersFactory.GetWebPackOffers(prices).First())));
+            Console.WriteLine("  " + fvcLinkGenerator.GenerateLinkFor(new ExamplePaymentInfo(webPackOffers[0])));
             var fvdLinkGenerator = new FvdFastSpringContextualCommerceLinkGenerator("US", analyticsSender, environmentProvider);
             Console.WriteLine("  " + fvdLinkGenerator.GenerateLinkFor(new ExamplePaymentInfo(premiumPackOffers[0])));
 
