@@ -22,28 +22,28 @@ namespace Monetization.Payments
         /// </summary>
         public IEnumerable<IOffer> GetPremiumPackOffers(ISubscriptionPricesProvider subscriptionPricesProvider)
         {
-            var premiumMonthPackMonthly = new SubscriptionOffer(
+            var premiumPackMonthly = new SubscriptionOffer(
                 subscriptionPricesProvider.GetShortPeriodPrice(),
                 Products.PremiumAdvancedMonthly,
                 PackType.Premium,
                 OfferType.Advanced6,
                 _currency);
 
-            var premiumMonthPackAnnual = new SubscriptionOffer(
+            var premiumPackAnnual = new SubscriptionOffer(
                 subscriptionPricesProvider.GetLongPeriodPrice(),
                 Products.PremiumAdvancedAnnual,
                 PackType.Premium,
                 OfferType.AdvancedAnnual2013,
                 _currency);
 
-            var premiumMonthPackMonth6 = new Offer(
+            var premiumPackUnlimited = new Offer(
                 subscriptionPricesProvider.GetUnlimitedPeriodPrice(),
                 Products.PremiumUnlimited,
                 PackType.Premium,
                 OfferType.FvdPremiumPackInfinite2013,
                 _currency);
 
-            return new IOffer[] { premiumMonthPackMonthly, premiumMonthPackAnnual, premiumMonthPackMonth6 };
+            return new IOffer[] { premiumPackMonthly, premiumPackAnnual, premiumPackUnlimited };
         }
     }
 }

@@ -169,10 +169,10 @@ namespace Monetization.Payments
             {
                 // Control group: initial prices plus WithDiscount product codes, as for the web
                 // pack. A provider without IAdvancedSubscriptionPricesProvider throws here.
-                var remainingGoldPackMonth66PricesProvider = (IAdvancedSubscriptionPricesProvider)subscriptionPricesProvider;
+                var remainingGoldPackMonth6PricesProvider = (IAdvancedSubscriptionPricesProvider)subscriptionPricesProvider;
 
                 var goldPackMonth6WithDiscount = new SubscriptionOffer(
-                    remainingGoldPackMonth66PricesProvider.GetInitialShortPeriodPrice(),
+                    remainingGoldPackMonth6PricesProvider.GetInitialShortPeriodPrice(),
                     Products.FvdGoldPackSubMonths6WithDiscount,
                     PackType.EncodersGold,
                     OfferType.Advanced6,
@@ -181,7 +181,7 @@ namespace Monetization.Payments
                     goldPackPricesProvider.GetCrossedOutShortPeriodPrice());
 
                 var goldPackAnnualWithDiscount = new SubscriptionOffer(
-                    remainingGoldPackMonth66PricesProvider.GetInitialLongPeriodPrice(),
+                    remainingGoldPackMonth6PricesProvider.GetInitialLongPeriodPrice(),
                     Products.FvdGoldPackSubAnnualWithDiscount,
                     PackType.EncodersGold,
                     OfferType.AdvancedAnnual2013,
@@ -190,7 +190,7 @@ namespace Monetization.Payments
                     goldPackPricesProvider.GetCrossedOutLongPeriodPrice());
 
                 var goldPackUnlimited = new Offer(
-                    remainingGoldPackMonth66PricesProvider.GetUnlimitedPeriodPrice(),
+                    remainingGoldPackMonth6PricesProvider.GetUnlimitedPeriodPrice(),
                     Products.FvdGoldPackInfinite,
                     PackType.EncodersGold,
                     OfferType.FvdPremiumPackInfinite2013,
