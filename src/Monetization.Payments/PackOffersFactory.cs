@@ -596,14 +596,12 @@ namespace Monetization.Payments
         /// </summary>
         public IOffer GetPackThroughExitOffer(IUnlimitedPriceProvider exitOfferPriceProvider)
         {
-            var packThroughExit = new Offer(
+            return new Offer(
                 exitOfferPriceProvider.GetUnlimitedPrice(),
                 Products.FvdPremiumThroughExit,
                 PackType.ThroughExitOffer,
                 OfferType.FvdPremiumPackInfinite2013,
                 _currency);
-
-            return packThroughExit;
         }
 
         /// <summary>
@@ -612,13 +610,12 @@ namespace Monetization.Payments
         /// </summary>
         public IOffer GetSuperSalePackOffer(IUnlimitedPriceProvider superSalePriceProvider)
         {
-            var packSuperSale = new Offer(
+            return new Offer(
                 superSalePriceProvider.GetUnlimitedPrice(),
                 Products.FvdPremiumPackSuperSale,
                 PackType.AllInclusiveSale,
                 OfferType.FvdPremiumPackInfinite2013,
                 _currency);
-            return packSuperSale;
         }
         #endregion
     }

@@ -22,8 +22,7 @@ namespace Monetization.Payments.DefaultPaymentUriProviders
 
         public Uri ProvideUri(PaymentQueryParametersModel queryParameters)
         {
-            var contextualCommerceUri = this.ProvideContextualCommerceUri(queryParameters);
-            return contextualCommerceUri;
+            return this.ProvideContextualCommerceUri(queryParameters);
         }
 
         private Uri ProvideContextualCommerceUri(PaymentQueryParametersModel queryParameters)
@@ -36,15 +35,13 @@ namespace Monetization.Payments.DefaultPaymentUriProviders
                 { "productName", queryParameters.ProductName },
                 { "referrer", queryParameters.Referrer },
             };
-            var path = "/ContextualCommerce";
             // The path replaces any path on the base address, and the query is form-encoded, so
             // spaces become "+".
-            var uri = new UriBuilder(this._baseUri)
+            return new UriBuilder(this._baseUri)
             {
-                Path = path,
+                Path = "/ContextualCommerce",
                 Query = new FormUrlEncodedContent(dictionary).ReadAsStringAsync().Result
             }.Uri;
-            return uri;
         }
     }
 }
