@@ -33,7 +33,7 @@ namespace Monetization.Payments
             }
         }
 
-        #region IWebPackOffersFactory Members
+        #region Web pack offers
 
         /// <summary>
         /// Every pack method below follows this pattern. The provider must implement
@@ -124,7 +124,7 @@ namespace Monetization.Payments
 
         #endregion
 
-        #region IVdcFeatureSpecificOffersFactory Members
+        #region Feature-specific pack offers
 
         /// <summary>
         /// Gold pack: the same structure and group rules as the web pack, with

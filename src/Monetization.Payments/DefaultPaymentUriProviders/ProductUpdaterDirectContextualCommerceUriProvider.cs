@@ -28,7 +28,7 @@ namespace Monetization.Payments.DefaultPaymentUriProviders
         private Uri ProvideContextualCommerceUri(PaymentQueryParametersModel queryParameters)
         {
             // Keys are fixed; null values pass through as given to the form encoder.
-            var dictionary = new Dictionary<string, string>()
+            var parameters = new Dictionary<string, string>()
             {
                 { "country", queryParameters.Country },
                 { "price", queryParameters.Price },
@@ -40,7 +40,7 @@ namespace Monetization.Payments.DefaultPaymentUriProviders
             return new UriBuilder(this._baseUri)
             {
                 Path = "/ContextualCommerce",
-                Query = new FormUrlEncodedContent(dictionary).ReadAsStringAsync().Result
+                Query = new FormUrlEncodedContent(parameters).ReadAsStringAsync().Result
             }.Uri;
         }
     }

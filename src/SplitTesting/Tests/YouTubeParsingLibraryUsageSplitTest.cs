@@ -22,7 +22,7 @@ namespace SplitTesting.Tests
         }
 
 
-        #region ISplitTestEntity
+        #region ISplitTest
         public string Identifier { get; } = "YouTubeParsingLibraryUsage";
 
         /// <summary>
